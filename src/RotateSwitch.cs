@@ -20,6 +20,7 @@ public class RotateSwitch : MonoBehaviour
         // Check if the E key is pressed
         if (Input.GetKeyDown(KeyCode.E))
         {
+            i = isEPressed ? angle + 1 - i : 0; // A press mid-turn turns back only the steps taken
             isEPressed = true;
             isStepFinished = true;
             // Starts true and flips before moving, so the first press rotates right.
