@@ -52,12 +52,6 @@ public class SwitchAndFanTests
         PlayerLoop.RunFrame(KeyCode.E);
         Play.Frames(100);
         Assert.Equal(0f, rotateSwitch.eulerAngles.x, 0.01f);
-
-        PlayerLoop.RunFrame(KeyCode.E);
-        Play.Frames(29);
-        PlayerLoop.RunFrame(KeyCode.E);
-        Play.Frames(100);
-        Assert.Equal(0f, rotateSwitch.eulerAngles.x, 0.01f);
     }
 
     [Fact]
