@@ -27,10 +27,10 @@ public class Fan : MonoBehaviour
             transform.Rotate(Vector3.forward * Time.deltaTime * fanSpeed);
         }
 
-        ToggleFanRotation();
+        SaveScreenshot();
     }
 
-    private void ToggleFanRotation()
+    private void SaveScreenshot()
     {
         if (Input.GetKeyDown(KeyCode.F11))
         {
